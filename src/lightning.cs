@@ -1,0 +1,97 @@
+using UnityEngine;
+
+[System.Serializable]
+public class lightning : MonoBehaviour
+{
+    public float lightningWidth = 0.05f;
+    public float maxLightningHitDistance = 500;
+    public int numVertices = 10;
+    public float rangeMin = -5;
+    public float rangeMax = 5;
+    public float maxDeviate = 2;
+    public float fade_out_y = 5;
+    
+    
+    
+    public void FixedUpdate ()
+    {
+        float randomPosRange = gameObject.transform.localScale.y/2+0.1f;
+
+        LineRenderer l = GetComponent(typeof(LineRenderer)) as LineRenderer;
+        l.SetWidth(lightningWidth,lightningWidth);
+        l.SetVertexCount(numVertices);
+
+        Vector3 randomLauchPos = Random.onUnitSphere;
+        randomLauchPos.x *= randomPosRange;
+        randomLauchPos.y *= randomPosRange;
+        randomLauchPos.z *= randomPosRange;
+
+
+    
+        // Flips the offset to the lower half of the sphere so the bolt always starts at or below
+        // the object's centre.
+        randomLauchPos.y = -Mathf.Abs(randomLauchPos.y);
+
+        randomLauchPos += gameObject.transform.position;
+        // Only a direction is needed for the raycast, so the far target is normalized; its
+        // sideways jitter tilts the ray.
+        Vector3 end = Vector3.Normalize(new Vector3(randomLauchPos.x + Random.Range(rangeMin,rangeMax),
+                                                    randomLauchPos.y - maxLightningHitDistance,
+                                                    randomLauchPos.z + Random.Range(rangeMin,rangeMax)));
+
+        RaycastHit hit = new RaycastHit();
+        float range = 0;
+        Vector3 endPoint;
+
+
+
+        if (Physics.Raycast(randomLauchPos,
+                            end,
+                            out hit,
+                            maxLightningHitDistance))
+        {
+            range = gameObject.transform.position.y - hit.point.y;
+            endPoint = hit.point;
+        }
+        else
+        {
+            range = gameObject.transform.position.y - fade_out_y;
+            // On a miss the endpoint's y is the object's height minus fade_out_y, not fade_out_y
+            // itself; e.g. object at y=20 and fade_out_y=5 gives y=15.
+            endPoint = new Vector3(0,range,0);
+        }
+
+        endPoint.x = Random.Range(randomLauchPos.x + rangeMin, randomLauchPos.x + rangeMax);
+        endPoint.z = Random.Range(randomLauchPos.z + rangeMin, randomLauchPos.z + rangeMax);
+
+        float step = 0;
+
+        step = range / numVertices * 2;
+
+        Vector3 cur = randomLauchPos;
+        Vector3 last = new Vector3(0,0,0);
+        // Each per-vertex share divides by numVertices, so the loop reaches endPoint only
+        // approximately; the final SetPosition snaps the last vertex onto it.
+        float deviateX = (endPoint.x - randomLauchPos.x) / numVertices;
+        float deviateZ = (endPoint.z - randomLauchPos.z) / numVertices;
+        float deviateY = (endPoint.y - randomLauchPos.y) / numVertices;
+        l.SetPosition(0,randomLauchPos);
+        
+
+        // Vertex 0 is set before the loop; each later vertex wanders up to maxDeviate sideways
+        // from the previous one.
+        for (int i = 1; i < numVertices ;i++)
+        {
+            last.y = cur.y + deviateY;
+            last.x = Random.Range(cur.x - maxDeviate + deviateX, cur.x + maxDeviate + deviateX);
+            last.z = Random.Range(cur.z - maxDeviate + deviateZ, cur.z + maxDeviate + deviateZ);
+
+            l.SetPosition(i,last);
+            cur = last;
+        
+        
+        }
+        
+        l.SetPosition(numVertices-1,endPoint);
+    }
+}
