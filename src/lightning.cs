@@ -33,11 +33,11 @@ public class lightning : MonoBehaviour
         randomLauchPos.y = -Mathf.Abs(randomLauchPos.y);
 
         randomLauchPos += gameObject.transform.position;
-        // Only a direction is needed for the raycast, so the far target is normalized; its
-        // sideways jitter tilts the ray.
+        // The raycast's direction runs from the launch point to the far target; its sideways
+        // jitter tilts the ray.
         Vector3 end = Vector3.Normalize(new Vector3(randomLauchPos.x + Random.Range(rangeMin,rangeMax),
                                                     randomLauchPos.y - maxLightningHitDistance,
-                                                    randomLauchPos.z + Random.Range(rangeMin,rangeMax)));
+                                                    randomLauchPos.z + Random.Range(rangeMin,rangeMax)) - randomLauchPos);
 
         RaycastHit hit = new RaycastHit();
         float range = 0;
