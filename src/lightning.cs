@@ -17,7 +17,7 @@ public class lightning : MonoBehaviour
     {
         float randomPosRange = gameObject.transform.localScale.y/2+0.1f;
 
-        LineRenderer l = GetComponent(typeof(LineRenderer)) as LineRenderer;
+        LineRenderer l = GetComponent<LineRenderer>();
         l.SetWidth(lightningWidth,lightningWidth);
         l.SetVertexCount(numVertices);
 

@@ -69,7 +69,7 @@ public class Component
 {
     public GameObject gameObject;
 
-    public Component GetComponent(Type type) => gameObject.components.Find(type.IsInstanceOfType);
+    public T GetComponent<T>() where T : Component => (T)gameObject.components.Find(c => c is T);
 }
 
 public class MonoBehaviour : Component { }
