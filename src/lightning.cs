@@ -21,23 +21,23 @@ public class lightning : MonoBehaviour
         l.SetWidth(lightningWidth,lightningWidth);
         l.SetVertexCount(numVertices);
 
-        Vector3 randomLauchPos = Random.onUnitSphere;
-        randomLauchPos.x *= randomPosRange;
-        randomLauchPos.y *= randomPosRange;
-        randomLauchPos.z *= randomPosRange;
+        Vector3 randomLaunchPos = Random.onUnitSphere;
+        randomLaunchPos.x *= randomPosRange;
+        randomLaunchPos.y *= randomPosRange;
+        randomLaunchPos.z *= randomPosRange;
 
 
     
         // Flips the offset to the lower half of the sphere so the bolt always starts at or below
         // the object's centre.
-        randomLauchPos.y = -Mathf.Abs(randomLauchPos.y);
+        randomLaunchPos.y = -Mathf.Abs(randomLaunchPos.y);
 
-        randomLauchPos += gameObject.transform.position;
+        randomLaunchPos += gameObject.transform.position;
         // The raycast's direction runs from the launch point to the far target; its sideways
         // jitter tilts the ray.
-        Vector3 end = Vector3.Normalize(new Vector3(randomLauchPos.x + Random.Range(rangeMin,rangeMax),
-                                                    randomLauchPos.y - maxLightningHitDistance,
-                                                    randomLauchPos.z + Random.Range(rangeMin,rangeMax)) - randomLauchPos);
+        Vector3 end = Vector3.Normalize(new Vector3(randomLaunchPos.x + Random.Range(rangeMin,rangeMax),
+                                                    randomLaunchPos.y - maxLightningHitDistance,
+                                                    randomLaunchPos.z + Random.Range(rangeMin,rangeMax)) - randomLaunchPos);
 
         RaycastHit hit = new RaycastHit();
         float range = 0;
@@ -45,7 +45,7 @@ public class lightning : MonoBehaviour
 
 
 
-        if (Physics.Raycast(randomLauchPos,
+        if (Physics.Raycast(randomLaunchPos,
                             end,
                             out hit,
                             maxLightningHitDistance))
@@ -61,21 +61,21 @@ public class lightning : MonoBehaviour
             endPoint = new Vector3(0,range,0);
         }
 
-        endPoint.x = Random.Range(randomLauchPos.x + rangeMin, randomLauchPos.x + rangeMax);
-        endPoint.z = Random.Range(randomLauchPos.z + rangeMin, randomLauchPos.z + rangeMax);
+        endPoint.x = Random.Range(randomLaunchPos.x + rangeMin, randomLaunchPos.x + rangeMax);
+        endPoint.z = Random.Range(randomLaunchPos.z + rangeMin, randomLaunchPos.z + rangeMax);
 
         float step = 0;
 
         step = range / numVertices * 2;
 
-        Vector3 cur = randomLauchPos;
+        Vector3 cur = randomLaunchPos;
         Vector3 last = new Vector3(0,0,0);
         // Each per-vertex share divides by numVertices, so the loop reaches endPoint only
         // approximately; the final SetPosition snaps the last vertex onto it.
-        float deviateX = (endPoint.x - randomLauchPos.x) / numVertices;
-        float deviateZ = (endPoint.z - randomLauchPos.z) / numVertices;
-        float deviateY = (endPoint.y - randomLauchPos.y) / numVertices;
-        l.SetPosition(0,randomLauchPos);
+        float deviateX = (endPoint.x - randomLaunchPos.x) / numVertices;
+        float deviateZ = (endPoint.z - randomLaunchPos.z) / numVertices;
+        float deviateY = (endPoint.y - randomLaunchPos.y) / numVertices;
+        l.SetPosition(0,randomLaunchPos);
         
 
         // Vertex 0 is set before the loop; each later vertex wanders up to maxDeviate sideways
