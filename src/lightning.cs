@@ -35,7 +35,7 @@ public class lightning : MonoBehaviour
         randomLaunchPos += gameObject.transform.position;
         // The raycast's direction runs from the launch point to the far target; its sideways
         // jitter tilts the ray.
-        Vector3 end = Vector3.Normalize(new Vector3(randomLaunchPos.x + Random.Range(rangeMin,rangeMax),
+        Vector3 dir = Vector3.Normalize(new Vector3(randomLaunchPos.x + Random.Range(rangeMin,rangeMax),
                                                     randomLaunchPos.y - maxLightningHitDistance,
                                                     randomLaunchPos.z + Random.Range(rangeMin,rangeMax)) - randomLaunchPos);
 
@@ -46,7 +46,7 @@ public class lightning : MonoBehaviour
 
 
         if (Physics.Raycast(randomLaunchPos,
-                            end,
+                            dir,
                             out hit,
                             maxLightningHitDistance))
         {
