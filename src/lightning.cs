@@ -17,9 +17,9 @@ public class lightning : MonoBehaviour
     {
         float randomPosRange = gameObject.transform.localScale.y/2+0.1f;
 
-        LineRenderer l = GetComponent<LineRenderer>();
-        l.SetWidth(lightningWidth,lightningWidth);
-        l.SetVertexCount(numVertices);
+        LineRenderer line = GetComponent<LineRenderer>();
+        line.SetWidth(lightningWidth,lightningWidth);
+        line.SetVertexCount(numVertices);
 
         Vector3 randomLaunchPos = Random.onUnitSphere;
         randomLaunchPos.x *= randomPosRange;
@@ -75,7 +75,7 @@ public class lightning : MonoBehaviour
         float deviateX = (endPoint.x - randomLaunchPos.x) / numVertices;
         float deviateZ = (endPoint.z - randomLaunchPos.z) / numVertices;
         float deviateY = (endPoint.y - randomLaunchPos.y) / numVertices;
-        l.SetPosition(0,randomLaunchPos);
+        line.SetPosition(0,randomLaunchPos);
         
 
         // Vertex 0 is set before the loop; each later vertex wanders up to maxDeviate sideways
@@ -86,12 +86,12 @@ public class lightning : MonoBehaviour
             last.x = Random.Range(cur.x - maxDeviate + deviateX, cur.x + maxDeviate + deviateX);
             last.z = Random.Range(cur.z - maxDeviate + deviateZ, cur.z + maxDeviate + deviateZ);
 
-            l.SetPosition(i,last);
+            line.SetPosition(i,last);
             cur = last;
         
         
         }
         
-        l.SetPosition(numVertices-1,endPoint);
+        line.SetPosition(numVertices-1,endPoint);
     }
 }
